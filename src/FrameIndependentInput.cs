@@ -20,7 +20,7 @@ public class FrameIndependentInput : MonoBehaviour
 	// Update is called once per frame 
 	void FixedUpdate()
 	{ 
-		TimeUpdate ();
+		Process ();
 	} 
 	void Update() {
 	}

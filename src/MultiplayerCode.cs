@@ -210,6 +210,7 @@ public class MultiplayerCode : MonoBehaviour {
 
 		}
 		WaitingForOtherPlayer.Instance.HideWaitLoader ();
+		InputX.Enabled = true;
 	}
 
 
@@ -261,6 +262,8 @@ public class MultiplayerCode : MonoBehaviour {
 	{ //should be executed by getting the remote command
 		isOpponentReady = true;
 		if (hasSuperControl && isSelfReady) {
+			GameCenterMultiplayerBinding.sendMessageToAllPeers (gameObject.name, "BothAreReadyStartGame", null, true);
+			BothAreReadyStartGame ();
 		}
 	}
 
