@@ -73,8 +73,7 @@ public class OpponentSelection : MonoBehaviour
 
 	public GUITexture[] countryArray;
 	/// <summary>
-	/// Ten opponent names; Next reads the entry after the current one, so it must not be called
-	/// past the last.
+	/// Ten opponent names; Next reads the entry after the current one, and the first after the last.
 	/// </summary>
 	public static string[] names = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J" };  //maximum of 10 opponnents
 	public GUIText selectedName;

@@ -191,9 +191,9 @@ public class MultiplayerCode : MonoBehaviour {
 	}
 
 	private void AllocateControls() {
-		// Only the side with the larger character sum decides who serves; with equal sums neither
-		// side decides.
-		if (PlayerIdToInt (currentPlayerID.playerID) > PlayerIdToInt (opponentPlayerGameCenterIdentifier)) { //Player's Id to number should be greater than opponents player id to be set forward
+		// Only the side with the larger character sum decides who serves; with equal sums the side
+		// whose ID sorts later decides.
+		if (PlayerIdToInt (currentPlayerID.playerID) > PlayerIdToInt (opponentPlayerGameCenterIdentifier) || (PlayerIdToInt (currentPlayerID.playerID) == PlayerIdToInt (opponentPlayerGameCenterIdentifier) && string.CompareOrdinal (currentPlayerID.playerID, opponentPlayerGameCenterIdentifier) > 0)) { //Player's Id to number should be greater than opponents player id to be set forward
 			// Even or odd picks who serves, and the other peer is told the opposite.
 			int i = UnityEngine.Random.Range (0, 1000);
 

@@ -33,10 +33,9 @@ public class Next : MonoBehaviour
 	void OnMouseUp ()
 	{//this is function is responsible for performing the functionalities on mouse button click up action
 		next.texture = next_tex [0];//this is the texture of the next button
-		// Reads the name before the index is raised; past the tenth opponent this index is out of
-		// range.
-		OpponentSelection.name = OpponentSelection.names [OpponentSelection.opponnentNum + 1];
-		OpponentSelection.opponnentNum++;	//this moves on to the next opponent
+		// Reads the name before the index is raised; after the last opponent it goes back to the first.
+		OpponentSelection.name = OpponentSelection.names [(OpponentSelection.opponnentNum + 1) % OpponentSelection.names.Length];
+		OpponentSelection.opponnentNum = (OpponentSelection.opponnentNum + 1) % OpponentSelection.names.Length;	//this moves on to the next opponent
 		LoadingScreen.LoadLevel ("MainGameScene");//this loaded the game play section 
 	}
 

@@ -8,9 +8,9 @@ public class PlayerID {
 	public string playerName = "";
 
 	/// <summary>
-	/// Builds the text by hand with no escaping, so quotes in a name break the format.
+	/// Builds the text by hand, escaping backslashes and quotes in the name.
 	/// </summary>
 	public string ToStringFormat() {
-		return "{\"Name\":\""+playerName+"\",\"Id\":\""+playerID+"\"}";
+		return "{\"Name\":\""+playerName.Replace ("\\", "\\\\").Replace ("\"", "\\\"")+"\",\"Id\":\""+playerID+"\"}";
 	}
 }

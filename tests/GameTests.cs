@@ -206,16 +206,21 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void LargerIdSumPicksTheServerAndEqualSumsPickNone () {
+	public void LargerIdSumPicksTheServerAndEqualSumsPickOneSide () {
 		MultiplayerCode code = MatchMade ();
-		code.gameObject.SendMessage ("GetOpponentName", "Rafa\n" + Me.playerID);
-		Assert.Single (GameCenterMultiplayerBinding.messages);
-		Assert.Null (GameObject.Find ("Loader"));
-
 		code.gameObject.SendMessage ("GetOpponentName", "Rafa\n0000_0000_0000_0000_0000");
 		string told = MultiplayerCode.hasSuperControl ? "Set_False_canMainPlayerHitFirst" : "Set_True_canMainPlayerHitFirst";
 		Assert.Equal (told, GameCenterMultiplayerBinding.messages.Last ().methodName);
 		Assert.Equal (MultiplayerCode.hasSuperControl, MultiplayerCode.canMainPlayerHitFirst);
+		Assert.Null (GameObject.Find ("Loader"));
+
+		// Both peers' views of two IDs with the same character sum: exactly one side decides.
+		GameCenterMultiplayerBinding.messages.Clear ();
+		Me.playerID = "1234_5678_1234_5678_1234";
+		code.gameObject.SendMessage ("GetOpponentName", "Rafa\n4321_8765_4321_8765_4321");
+		Me.playerID = "4321_8765_4321_8765_4321";
+		code.gameObject.SendMessage ("GetOpponentName", "Rafa\n1234_5678_1234_5678_1234");
+		Assert.Single (GameCenterMultiplayerBinding.messages);
 	}
 
 	[Fact]
@@ -268,6 +273,14 @@ public class GameTests {
 		Assert.Same (next.next_tex [0], next.next.texture);
 		Assert.Equal (1, OpponentSelection.opponnentNum);
 		Assert.Equal ("B", OpponentSelection.name);
+		Assert.Equal ("MainGameScene", Application.loadedLevelName);
+
+		Application.LoadLevel ("PlayerWonScreen");
+		Host.Step (0.1f);
+		OpponentSelection.opponnentNum = OpponentSelection.names.Length - 1;
+		GameObject.Find ("Next").SendMessage ("OnMouseUp");
+		Assert.Equal (0, OpponentSelection.opponnentNum);
+		Assert.Equal ("A", OpponentSelection.name);
 		Assert.Equal ("MainGameScene", Application.loadedLevelName);
 	}
 
