@@ -22,7 +22,7 @@ public class CountrySelection : MonoBehaviour
 	/// Static so the next scene can read the chosen country after this object is gone.
 	/// </summary>
 	public static string name; //getting the reference of the name as a static 
-	bool b;
+	bool hasCalledAndroid;
 	//Type: Initialize Function
 	//Name: Start
 	void Start ()
@@ -49,11 +49,11 @@ public class CountrySelection : MonoBehaviour
 				yourCountryNum = i;
 				name = names [i]; //passing i to the name and getting the name of the respective countries to the index, i
 
-				// b makes this call happen only on the first selection for this object.
-				if (!b) { 
+				// hasCalledAndroid makes this call happen only on the first selection for this object.
+				if (!hasCalledAndroid) { 
 					CallAndroidUtil.GetInstance.CallAndroid ("chaping");
 					Debug.Log ("选关");
-					b = true;
+					hasCalledAndroid = true;
 				}
 			}
 		}
