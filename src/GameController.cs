@@ -205,8 +205,7 @@ public class GameController : MonoBehaviour
 	private void FaultRemoteCall(string isTrue) { //this removes the points from the player who lags
 		print("Called FaultRemoteCall ");
 		// "0" means false and any other number means true; text that is not a number throws.
-		bool t = int.Parse(isTrue) == 0 ? false : true;
-		Fault(t);
+		Fault(int.Parse(isTrue) != 0);
 	}
 	private string boolToString(bool _value) { //converts bool to string variable
 		return _value ? "1" : "0";

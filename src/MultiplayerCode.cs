@@ -274,7 +274,7 @@ public class MultiplayerCode : MonoBehaviour {
 		char[] arr = ID.ToCharArray ();
 		int x = 0;
 		for (int i = 0; i < arr.Length; i++) {
-			x += (int)arr [i];
+			x += arr [i];
 		}
 		return x;
 	}
