@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class FrameIndependentInput : MonoBehaviour
 { 
-	private float TimeSinceLastInput = 0; 
+	private float TimeOfLastInput = 0; 
 	private float TPS = 50; 
 	private float inverseTPS; 
 	// Use this for initialization 
@@ -33,12 +33,12 @@ public class FrameIndependentInput : MonoBehaviour
 
 	void Process ()
 	{ 
-		var currentFrame = Time.realtimeSinceStartup; 
+		var currentTime = Time.realtimeSinceStartup; 
 		//Compute a new control value if the TPS says it's time to
 
-		if (currentFrame - TimeSinceLastInput >= inverseTPS) 
+		if (currentTime - TimeOfLastInput >= inverseTPS) 
 		{ 
-			TimeSinceLastInput = currentFrame; 
+			TimeOfLastInput = currentTime; 
 			TimeUpdate ();
 		} 
 	}
