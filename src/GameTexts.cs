@@ -1,6 +1,5 @@
 using UnityEngine;
 
-//Type: Country Name Splitter (SPLITTER FOR MORE)
 //Name: CountrySelection
 //Description:CountrySelection is the name of the country selection screen which allows the users to select
 //a flag from a group of GUI box elements
@@ -64,7 +63,6 @@ public class CountrySelection : MonoBehaviour
 	public static int yourCountryNum = 0; //declaring your chosen country from a static class
 }
 
-//Type: OpponentSelection | SPLITTER
 //Name: OpponentSelection
 //Description: Game text using GUI texture for opponnent selection
 public class OpponentSelection : MonoBehaviour
